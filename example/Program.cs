@@ -1,0 +1,102 @@
+// The host's part, as the engine would do it: loads each scene's objects with the values the Inspector
+// holds, runs Start, then plays every job as a player, printing what the player would see.
+using System;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+
+Application.scenesInBuild = new[] { "Menu", "Home", "Bath", "DressUp" };
+
+T Add<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
+GameObject[] Many(string name, int count) => Enumerable.Range(0, count).Select(i => new GameObject(name + " " + i)).ToArray();
+void Show(string step, params GameObject[] objects) =>
+    Console.WriteLine(step + ": " + string.Join(", ", objects.Select(o => o.name + (o.activeSelf ? " shown" : " hidden"))));
+
+Console.WriteLine("-- scene Menu");
+AudioSource music = Add<AudioSource>("Audio Source");
+music.Play();
+Animator down = Add<Animator>("TransitionDown");
+AdModController ads = Add<AdModController>("AdMod");
+ads.Android_id = "interstitial-unit";
+ads.ShowAdOnScene = 2;
+ButtonController buttons = Add<ButtonController>("Buttons");
+buttons.OnMusic();
+Console.WriteLine("music button: music playing " + music.isPlaying);
+buttons.OnMusic();
+Console.WriteLine("music button: music playing " + music.isPlaying);
+buttons.TransitionDownProperty(true);
+Console.WriteLine("transition down: " + down.GetBool("Transition"));
+buttons.OpenAdress();
+
+Console.WriteLine("-- scene Home: the ad preloads");
+buttons.LoadLevel("Home");
+ads.TryShow();
+Console.WriteLine("TryShow while the ad loads: shown " + ads.HasBeenShown);
+Thread.Sleep(300);
+GameController game = Add<GameController>("GameController");
+game.gameStateCont = game.gameObject.AddComponent<GameStateController>();
+game.gameStateCont.states = Many("State", 4);
+AudioForAnim anim = Add<AudioForAnim>("Character");
+AudioSource giggle = Add<AudioSource>("Giggle");
+anim.AudioClip = new[] { giggle.gameObject };
+Char2Controllre character = anim.gameObject.AddComponent<Char2Controllre>();
+GameObject[] items = Many("Item", 5);
+character.itemBook = items[0];
+character.itemToy = items[1];
+character.itemBookArrow = items[2];
+character.itemToyArrow = items[3];
+character.itemPaperArrow = items[4];
+anim.PlaySound(0);
+Console.WriteLine("animation event: giggle playing " + giggle.isPlaying);
+character.SetDeactive("book");
+character.SetDeactive("bookArrow");
+Show("book taken (book, toy, book arrow, toy arrow, paper arrow)", items);
+character.nextState();
+Show("next state " + game.gameState, game.gameStateCont.states);
+
+Console.WriteLine("-- scene Bath: the ad shows");
+Add<ButtonController>("Buttons").LoadLevel("Bath");
+Thread.Sleep(300);
+GameObject shell = new GameObject("CharShell");
+shell.SetActive(false);
+CharShellController bath = shell.AddComponent<CharShellController>();
+bath.activeThis = Many("Bath step", 3);
+Animator water = bath.activeThis[2].AddComponent<Animator>();
+bath.towel = new GameObject("Towel");
+bath.towelArrow = new GameObject("Towel arrow");
+bath.towel.SetActive(false);
+bath.towelArrow.SetActive(false);
+shell.SetActive(true);
+bath.DeActiveThisObj(0);
+bath.DeactiveWater();
+Show("bath steps, water Use " + water.GetBool("Use"), bath.activeThis);
+bath.ActiveTowel();
+Show("towel can be picked " + bath.towelCanPick, bath.towel, bath.towelArrow);
+
+Console.WriteLine("-- scene DressUp");
+Add<ButtonController>("Buttons").LoadLevel("DressUp");
+RefDirect refDirect = Add<RefDirect>("Ref");
+refDirect.refButtons = Many("Ref button", 1);
+refDirect.refButtons[0].SetActive(false);
+DressUpButtons dressUp = Add<DressUpButtons>("DressUp");
+dressUp.boardIndex = Many("Board", 3);
+dressUp.item0 = Many("Dress", 3);
+dressUp.item1 = Many("Shoes", 2);
+dressUp.item2 = Many("Hat", 2);
+dressUp.item3 = Many("Bag", 2);
+dressUp.item4 = Many("Glasses", 2);
+dressUp.item5 = Many("Hair", 2);
+dressUp.ObjectToActive = Many("Photo frame", 1);
+dressUp.ObjectToActive[0].SetActive(false);
+dressUp.ObjectToDeActive = dressUp.boardIndex;
+dressUp.gameObject.SendMessage("Start");
+dressUp.BoardChoice(1);
+Show("board 1", dressUp.boardIndex);
+dressUp.ItemChoice("0;2");
+Show("dress 2", dressUp.item0);
+dressUp.ResetBtn();
+Show("reset", dressUp.item0);
+dressUp.FinalScene();
+Show("final look", dressUp.ObjectToActive.Concat(dressUp.boardIndex).Concat(refDirect.refButtons).ToArray());
+ads.PreloadAd(true);
+Thread.Sleep(300);

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GameController : MonoBehaviour {
+
+    public int gameState;
+
+    public GameStateController gameStateCont;
+}
