@@ -38,7 +38,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request)
         {
             this.request = request;
-            Later("loaded", () => { loaded = true; AdLoaded?.Invoke(this, EventArgs.Empty); });
+            Later(() => { loaded = true; Console.WriteLine("ad loaded: " + adUnitId); AdLoaded?.Invoke(this, EventArgs.Empty); });
         }
 
         public bool IsLoaded() => loaded;
@@ -48,7 +48,7 @@ namespace GoogleMobileAds.Api
             if (!loaded)
                 return;
             Console.WriteLine("ad shown: " + adUnitId + (request.testDevices.Count > 0 ? " (test ad)" : ""));
-            Later("closed", () => AdClosed?.Invoke(this, EventArgs.Empty));
+            Later(() => { AdClosed?.Invoke(this, EventArgs.Empty); Console.WriteLine("ad closed: " + adUnitId); });
         }
 
         public void Destroy()
@@ -57,12 +57,10 @@ namespace GoogleMobileAds.Api
             loaded = false;
         }
 
-        void Later(string what, Action raise) => Task.Delay(50).ContinueWith(_ =>
+        void Later(Action raise) => Task.Delay(50).ContinueWith(_ =>
         {
-            if (destroyed)
-                return;
-            Console.WriteLine("ad " + what + ": " + adUnitId);
-            raise();
+            if (!destroyed)
+                raise();
         });
     }
 }

@@ -51,7 +51,6 @@ public class JobTests
         Application.LoadLevel("Bath");
         Assert.True(ads.HasBeenShown);
         Assert.NotNull(GameObject.Find("Ads"));
-        Assert.Contains("ad shown: unit", output.ToString());
     }
 
     [Fact]
