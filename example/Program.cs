@@ -1,5 +1,5 @@
-// The host's part, as the engine would do it: loads each scene's objects with the values the Inspector
-// holds, runs Start, then plays every job as a player, printing what the player would see.
+// The host's part: loads each scene's objects with the Inspector's values, runs Start, then plays
+// every job as a player, printing what is shown.
 using System;
 using System.Linq;
 using System.Threading;

@@ -34,6 +34,9 @@ public class AdModController : MonoBehaviour
     public void PreloadAd(bool autoShow)
     {
         string theId = Android_id;
+#if UNITY_IOS
+        theId = Ios_id;
+#endif
 
         // The previous ad object is destroyed before the field is replaced.
         if (interstitial != null)
@@ -86,6 +89,7 @@ public class AdModController : MonoBehaviour
         }
         else
         {
+            interstitial.AdLoaded -= Interstitial_AdLoaded;
             interstitial.AdLoaded += Interstitial_AdLoaded;
         }
     }

@@ -60,7 +60,8 @@ public class DressUpButtons : MonoBehaviour {
 		foreach (GameObject sample in ObjectToDeActive) {
 			sample.SetActive (false);
 		}
-		refDir.TryShowRefButtons ();
+		if (refDir)
+			refDir.TryShowRefButtons ();
 	}
 
 	/// <summary>

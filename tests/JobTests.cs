@@ -201,12 +201,14 @@ public class JobTests
     [Fact]
     public void FinalSceneShowsHidesAndShowsTheRefButtons()
     {
-        RefDirect refDirect = Add<RefDirect>("Ref");
-        refDirect.refButtons = Objects(1);
-        refDirect.refButtons[0].SetActive(false);
         DressUpButtons dressUp = Add<DressUpButtons>("DressUp");
         dressUp.ObjectToActive = Objects(2);
         dressUp.ObjectToDeActive = new[] { dressUp.ObjectToActive[1], new GameObject("Hide") };
+        dressUp.gameObject.SendMessage("Start");
+        dressUp.FinalScene();
+        RefDirect refDirect = Add<RefDirect>("Ref");
+        refDirect.refButtons = Objects(1);
+        refDirect.refButtons[0].SetActive(false);
         dressUp.ObjectToActive[0].SetActive(false);
         dressUp.gameObject.SendMessage("Start");
         dressUp.FinalScene();
