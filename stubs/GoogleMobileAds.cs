@@ -45,8 +45,6 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            if (!loaded)
-                return;
             Console.WriteLine("ad shown: " + adUnitId + (request.testDevices.Count > 0 ? " (test ad)" : ""));
             Later(() => { AdClosed?.Invoke(this, EventArgs.Empty); Console.WriteLine("ad closed: " + adUnitId); });
         }
