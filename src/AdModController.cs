@@ -25,8 +25,8 @@ public class AdModController : MonoBehaviour
 
     string getAndroidId(){
         AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject j = player.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject contentResolver = j.Call<AndroidJavaObject>("getContentResolver");
+        AndroidJavaObject activity = player.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject contentResolver = activity.Call<AndroidJavaObject>("getContentResolver");
         AndroidJavaClass settingsSecure = new AndroidJavaClass("android.provider.Settings$Secure");
         return settingsSecure.CallStatic<string>("getString", contentResolver, "android_id");
     }
@@ -50,8 +50,7 @@ public class AdModController : MonoBehaviour
         if ( Debug.isDebugBuild ) {
             requestBuilder.AddTestDevice( getAndroidId() );
         }
-        AdRequest request = requestBuilder.Build();
-        interstitial.LoadAd(request);
+        interstitial.LoadAd(requestBuilder.Build());
         // The ad is shown from AdLoaded as soon as loading finishes.
         if (autoShow)
         {
