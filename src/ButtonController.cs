@@ -45,14 +45,14 @@ public class ButtonController : MonoBehaviour
     /// <summary>
     /// "Transition" must match the bool parameter name in the Animator.
     /// </summary>
-    public void TransitionDownProperty(bool i)
+    public void TransitionDownProperty(bool value)
     {
-        TransitionDown.SetBool("Transition", i);
+        TransitionDown.SetBool("Transition", value);
     }
 
-    public void TransitionUpProperty(bool i)
+    public void TransitionUpProperty(bool value)
     {
-        TransitionUp.SetBool("Transition", i);
+        TransitionUp.SetBool("Transition", value);
     }
 
     /// <summary>
