@@ -6,13 +6,13 @@ public class AudioForAnim : MonoBehaviour
 	public GameObject[] AudioClip;
 
     /// <summary>
-    /// Plays the AudioSource on entry a only while SoundManager.musicPlay is true.
+    /// Plays the AudioSource on entry index only while SoundManager.musicPlay is true.
     /// </summary>
-    public void PlaySound (int a)
+    public void PlaySound (int index)
     {
         if (SoundManager.musicPlay)
         {
-            AudioClip [a].GetComponent<AudioSource>().Play();
+            AudioClip [index].GetComponent<AudioSource>().Play();
         }
     }
 

@@ -23,50 +23,50 @@ public class Char2Controllre : MonoBehaviour {
     /// Accepted keys are "book", "toy", "toyArrow", "bookArrow" and "paperArrow". Any other string
     /// is ignored. Paper has only an arrow, not an item.
     /// </summary>
-    public void SetDeactive(string a)
+    public void SetDeactive(string key)
     {
-        if (a == "book")
+        if (key == "book")
         {
             itemBook.SetActive(false);
         }
-        else if (a == "toy")
+        else if (key == "toy")
         {
             itemToy.SetActive(false);
         }
-        else if (a == "toyArrow")
+        else if (key == "toyArrow")
         {
             itemToyArrow.SetActive(false);
         }
-        else if (a == "bookArrow")
+        else if (key == "bookArrow")
         {
             itemBookArrow.SetActive(false);
         }
-        else if (a == "paperArrow")
+        else if (key == "paperArrow")
         {
             itemPaperArrow.SetActive(false);
         }
     }
 
 
-    public void SetActive(string a)
+    public void SetActive(string key)
     {
-        if (a == "book")
+        if (key == "book")
         {
             itemBook.SetActive(true);
         }
-        else if (a == "paperArrow")
+        else if (key == "paperArrow")
         {
             itemPaperArrow.SetActive(true);
         }
-        else if (a == "toy")
+        else if (key == "toy")
         {
             itemToy.SetActive(true);
         }
-        else if (a == "toyArrow")
+        else if (key == "toyArrow")
         {
             itemToyArrow.SetActive(true);
         }
-        else if (a == "bookArrow")
+        else if (key == "bookArrow")
         {
             itemBookArrow.SetActive(true);
         }

@@ -25,8 +25,8 @@ public class CharShellController : MonoBehaviour {
 	public void DeactiveWater () {
 			waterAnim.SetBool ("Use",true);
 	}
-	public void DeActiveThisObj (int d) {
-			activeThis [d].SetActive (false);
+	public void DeActiveThisObj (int i) {
+			activeThis [i].SetActive (false);
 	}
 
 	public void ActiveTowel(){
