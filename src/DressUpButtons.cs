@@ -69,10 +69,10 @@ public class DressUpButtons : MonoBehaviour {
 	/// outside 0-5 changes nothing.
 	/// </summary>
 	public void ItemChoice (string strPars) {
-		string[] temp = strPars.Split (';');
+		string[] parts = strPars.Split (';');
 		// int.Parse throws on non-numeric parts.
-		int i = int.Parse (temp [0]);
-		int j = int.Parse (temp [1]);
+		int i = int.Parse (parts [0]);
+		int j = int.Parse (parts [1]);
 
 		if (i == 0) {
 			foreach (GameObject sample in item0) {
